@@ -3136,7 +3136,7 @@ namespace VelroVel
 
         /// <summary>
         /// Returns a flat list of value/count pairs in ascending hit order: [hit1, count1, hit2,
-        /// count2, ...]. Hits of 0 are left out. CriticalType.NoneType means any crit kind.
+        /// count2, ...]. Hits of 0 are left out. CriticalType.Total means any crit kind.
         /// </summary>
         public List<long> GetPlayerHits(int player, AttackType at, CriticalType crit)
         {
@@ -3146,7 +3146,7 @@ namespace VelroVel
             List<long> SortedHitCountList = new List<long>();
 
             foreach (Damage d in DamageList)
-                if ((player == d.Attacker || (player == 0 && d.Opponent == Opponent)) && (at == d.Type || at == AttackType.Total) && (crit == d.Crit || crit == CriticalType.NoneType) && d.Hit > 0)
+                if ((player == d.Attacker || (player == 0 && d.Opponent == Opponent)) && (at == d.Type || at == AttackType.Total) && (crit == d.Crit || crit == CriticalType.Total) && d.Hit > 0)
                     if (HitList.Contains(d.Hit))
                         HitListCount[HitList.IndexOf(d.Hit)] += 1;
                     else

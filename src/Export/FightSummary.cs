@@ -81,7 +81,7 @@ namespace VelroVel.Export
 		public int CombinedCount;
 		public List<FightPlayerSummary> Players;
 
-		public FightSummary(Fight fight, Dictionary<int, string> nameIndex, Dictionary<int, ClassType> classIndex)
+		public FightSummary(Fight fight, Dictionary<int, string> nameIndex, Dictionary<int, ClassTypeShort> classIndex)
 		{
 			Version = "VelroVel-2014-12-28";
 
