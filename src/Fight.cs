@@ -1535,7 +1535,25 @@ namespace VelroVel
                 }
             }
 
+            items.Add(new ListViewItem("Statistic", 0));
+            foreach (AttackType at in statAttackType)
+                items[0].SubItems.Add(at.ToString());
+            AddStatRow(items, "Damage", statDMG);
+            AddStatRow(items, "Normal damage", statNormal);
+            AddStatRow(items, "Critical damage", statCritical);
+            AddStatRow(items, "Crippling damage", statCrippling);
+            AddStatRow(items, "Normal hits", statNormalCount.ConvertAll(c => (long)c));
+            AddStatRow(items, "Critical hits", statCriticalCount.ConvertAll(c => (long)c));
+            AddStatRow(items, "Crippling hits", statCripplingCount.ConvertAll(c => (long)c));
+
             return items;
+        }
+
+        private static void AddStatRow(List<ListViewItem> items, string label, List<long> values)
+        {
+            items.Add(new ListViewItem(label, 0));
+            foreach (long v in values)
+                items[items.Count - 1].SubItems.Add(v.ToString());
         }
 
         /// <summary>
@@ -2152,7 +2170,7 @@ namespace VelroVel
             DefenseText = MeleeDefended.ToString() + "/" + (MeleeAttempts - MeleeInvulnerable).ToString();
             items[1].SubItems.Add(DefenseText);
             if (MeleeDefended > 0)
-                items[1].SubItems.Add(System.Math.Round((MeleeDefended / (MeleeAttempts)) * 100, 2).ToString() + "%");
+                items[1].SubItems.Add(System.Math.Round((MeleeDefended / (MeleeAttempts - MeleeInvulnerable)) * 100, 2).ToString() + "%");
             else
                 items[1].SubItems.Add("0%");
             iMeleeCount = 0;
@@ -2163,7 +2181,7 @@ namespace VelroVel
             DefenseText = MeleeMisses.ToString() + "/" + (MeleeAttempts - MeleeInvulnerable - MeleeDefended).ToString();
             items[1].SubItems.Add(DefenseText);
             if (MeleeMisses > 0)
-                items[1].SubItems.Add(System.Math.Round((MeleeMisses / (MeleeAttempts - MeleeDefended)) * 100, 2).ToString() + "%");
+                items[1].SubItems.Add(System.Math.Round((MeleeMisses / (MeleeAttempts - MeleeInvulnerable - MeleeDefended)) * 100, 2).ToString() + "%");
             else
                 items[1].SubItems.Add("0%");
             MeleeUndefended = MeleeAttempts - MeleeInvulnerable - MeleeDefended - MeleeMisses;
@@ -2613,7 +2631,7 @@ namespace VelroVel
         }
         /// <summary>
         /// One row per selected name, with one column per interval from Start up to End (End itself
-        /// excluded). "Split" restarts the sum in each interval; any other format keeps a running
+        /// included). "Split" restarts the sum in each interval; any other format keeps a running
         /// total. A row named "Total" sums all damage against the opponent.
         /// </summary>
         public List<ListViewItem> DamageAnalysis(List<int> names, long interval, string format, Dictionary<string, int> Name2Num, Dictionary<int, string> Num2Name)
@@ -2630,7 +2648,7 @@ namespace VelroVel
             foreach (ListViewItem i in items)
             {
                 dam = 0;
-                for (long interv = Start; interv < End; interv += interval)
+                for (long interv = Start; interv <= End; interv += interval)
                 {
                     if (format == "Split")
                         dam = 0;

@@ -240,6 +240,13 @@ namespace VelroVel.Export
 				).ToArray();
 			}
 
+			foreach (var p in Players)
+			{
+				if (p.EnumDPS != null) TrimArray(ref p.EnumDPS);
+				if (p.EnumTankDPS != null) TrimArray(ref p.EnumTankDPS);
+			}
+			if (EnumMiscTankDPS != null) TrimArray(ref EnumMiscTankDPS);
+
 			// This replaces the PartyDPS value set earlier from the fight, and uses the adjusted
 			// target HP.
 			PartyDPS = TargetHP / Duration;
