@@ -9,9 +9,7 @@ namespace VelroVel.Tests
     {
         public MainScreenTests()
         {
-            MainScreen.SettingsFile = Path.Combine(Helpers.TempFolder(), "VelroVel.settings");
-            Options.SuppressErrorNotifications = true;
-            Options.DefaultAutoMonitor = false;
+            Helpers.Reset();
         }
 
         [Fact]
