@@ -34,6 +34,15 @@ namespace VelroVel
             this.CH_Duration = new System.Windows.Forms.ColumnHeader();
             this.CH_Damage = new System.Windows.Forms.ColumnHeader();
             this.CH_DPS = new System.Windows.Forms.ColumnHeader();
+            this.LV_Players = new System.Windows.Forms.ListView();
+            this.L_View = new System.Windows.Forms.Label();
+            this.DD_View = new System.Windows.Forms.ComboBox();
+            this.L_Detail = new System.Windows.Forms.Label();
+            this.DD_Detail = new System.Windows.Forms.ComboBox();
+            this.L_Interval = new System.Windows.Forms.Label();
+            this.TB_Interval = new System.Windows.Forms.TextBox();
+            this.CB_Combine_Pets = new System.Windows.Forms.CheckBox();
+            this.LV_Details = new System.Windows.Forms.ListView();
             this.MS_Main.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -109,6 +118,7 @@ namespace VelroVel
             this.LV_Fights.TabIndex = 1;
             this.LV_Fights.UseCompatibleStateImageBehavior = false;
             this.LV_Fights.View = System.Windows.Forms.View.Details;
+            this.LV_Fights.SelectedIndexChanged += new System.EventHandler(this.LV_Fights_SelectedIndexChanged);
             // 
             // CH_Fight
             // 
@@ -140,11 +150,129 @@ namespace VelroVel
             this.CH_DPS.Text = "DPS";
             this.CH_DPS.Width = 50;
             // 
+            // LV_Players
+            // 
+            this.LV_Players.HideSelection = false;
+            this.LV_Players.Location = new System.Drawing.Point(12, 290);
+            this.LV_Players.Name = "LV_Players";
+            this.LV_Players.Size = new System.Drawing.Size(420, 298);
+            this.LV_Players.TabIndex = 2;
+            this.LV_Players.UseCompatibleStateImageBehavior = false;
+            this.LV_Players.View = System.Windows.Forms.View.List;
+            this.LV_Players.SelectedIndexChanged += new System.EventHandler(this.LV_Players_SelectedIndexChanged);
+            // 
+            // L_View
+            // 
+            this.L_View.AutoSize = true;
+            this.L_View.Location = new System.Drawing.Point(444, 33);
+            this.L_View.Name = "L_View";
+            this.L_View.Size = new System.Drawing.Size(30, 13);
+            this.L_View.Text = "View";
+            // 
+            // DD_View
+            // 
+            this.DD_View.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.DD_View.Items.AddRange(new object[] {
+            "Overview",
+            "Attack Types",
+            "Attack Types by Crit",
+            "DoTs",
+            "DoT Spells",
+            "DoT Ticks",
+            "Tanking",
+            "Tanking Overview",
+            "Tanking Hits",
+            "Damage Analysis",
+            "Casters",
+            "Spells Cast",
+            "Spells by Time",
+            "Heals Done",
+            "Heals Received",
+            "Heals over Time",
+            "Crit Damage Mod",
+            "Live DPS",
+            "Live Tanking",
+            "Damage per Second",
+            "Damage Taken per Second",
+            "Heals per Second",
+            "Hit Sizes",
+            "Hit Sizes Taken"});
+            this.DD_View.Location = new System.Drawing.Point(480, 30);
+            this.DD_View.Name = "DD_View";
+            this.DD_View.Size = new System.Drawing.Size(170, 21);
+            this.DD_View.TabIndex = 3;
+            this.DD_View.SelectedIndexChanged += new System.EventHandler(this.DD_View_SelectedIndexChanged);
+            // 
+            // L_Detail
+            // 
+            this.L_Detail.AutoSize = true;
+            this.L_Detail.Location = new System.Drawing.Point(660, 33);
+            this.L_Detail.Name = "L_Detail";
+            this.L_Detail.Size = new System.Drawing.Size(34, 13);
+            this.L_Detail.Text = "Detail";
+            // 
+            // DD_Detail
+            // 
+            this.DD_Detail.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.DD_Detail.Location = new System.Drawing.Point(700, 30);
+            this.DD_Detail.Name = "DD_Detail";
+            this.DD_Detail.Size = new System.Drawing.Size(188, 21);
+            this.DD_Detail.TabIndex = 4;
+            this.DD_Detail.SelectedIndexChanged += new System.EventHandler(this.Detail_Changed);
+            // 
+            // L_Interval
+            // 
+            this.L_Interval.AutoSize = true;
+            this.L_Interval.Location = new System.Drawing.Point(444, 63);
+            this.L_Interval.Name = "L_Interval";
+            this.L_Interval.Size = new System.Drawing.Size(90, 13);
+            this.L_Interval.Text = "Interval (seconds)";
+            // 
+            // TB_Interval
+            // 
+            this.TB_Interval.Location = new System.Drawing.Point(540, 60);
+            this.TB_Interval.Name = "TB_Interval";
+            this.TB_Interval.Size = new System.Drawing.Size(50, 20);
+            this.TB_Interval.TabIndex = 5;
+            this.TB_Interval.Text = "10";
+            this.TB_Interval.TextChanged += new System.EventHandler(this.Detail_Changed);
+            // 
+            // CB_Combine_Pets
+            // 
+            this.CB_Combine_Pets.AutoSize = true;
+            this.CB_Combine_Pets.Location = new System.Drawing.Point(610, 62);
+            this.CB_Combine_Pets.Name = "CB_Combine_Pets";
+            this.CB_Combine_Pets.Size = new System.Drawing.Size(92, 17);
+            this.CB_Combine_Pets.TabIndex = 6;
+            this.CB_Combine_Pets.Text = "Combine pets";
+            this.CB_Combine_Pets.UseVisualStyleBackColor = true;
+            this.CB_Combine_Pets.CheckedChanged += new System.EventHandler(this.Detail_Changed);
+            // 
+            // LV_Details
+            // 
+            this.LV_Details.FullRowSelect = true;
+            this.LV_Details.GridLines = true;
+            this.LV_Details.Location = new System.Drawing.Point(444, 90);
+            this.LV_Details.Name = "LV_Details";
+            this.LV_Details.Size = new System.Drawing.Size(444, 498);
+            this.LV_Details.TabIndex = 7;
+            this.LV_Details.UseCompatibleStateImageBehavior = false;
+            this.LV_Details.View = System.Windows.Forms.View.Details;
+            // 
             // MainScreen
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(900, 600);
+            this.Controls.Add(this.LV_Details);
+            this.Controls.Add(this.CB_Combine_Pets);
+            this.Controls.Add(this.TB_Interval);
+            this.Controls.Add(this.L_Interval);
+            this.Controls.Add(this.DD_Detail);
+            this.Controls.Add(this.L_Detail);
+            this.Controls.Add(this.DD_View);
+            this.Controls.Add(this.L_View);
+            this.Controls.Add(this.LV_Players);
             this.Controls.Add(this.LV_Fights);
             this.Controls.Add(this.MS_Main);
             this.MainMenuStrip = this.MS_Main;
@@ -174,5 +302,14 @@ namespace VelroVel
         private System.Windows.Forms.ColumnHeader CH_Duration;
         private System.Windows.Forms.ColumnHeader CH_Damage;
         private System.Windows.Forms.ColumnHeader CH_DPS;
+        public System.Windows.Forms.ListView LV_Players;
+        private System.Windows.Forms.Label L_View;
+        public System.Windows.Forms.ComboBox DD_View;
+        private System.Windows.Forms.Label L_Detail;
+        public System.Windows.Forms.ComboBox DD_Detail;
+        private System.Windows.Forms.Label L_Interval;
+        public System.Windows.Forms.TextBox TB_Interval;
+        public System.Windows.Forms.CheckBox CB_Combine_Pets;
+        public System.Windows.Forms.ListView LV_Details;
     }
 }

@@ -27,6 +27,9 @@ namespace VelroVel
         /// The log being followed; null until one is opened.
         /// </summary>
         public LogReader Reader;
+        // The views that show nothing until a combatant is selected.
+        private static readonly string[] NeedsPlayer = { "Attack Types by Crit", "DoT Spells", "DoT Ticks", "Tanking Overview", "Tanking Hits", "Heals Done", "Heals Received", "Heals over Time", "Live Tanking", "Damage Taken per Second", "Heals per Second", "Hit Sizes Taken" };
+        private bool Updating;
 
         public MainScreen()
         {
@@ -35,6 +38,8 @@ namespace VelroVel
             TMR_Auto_Backup.Interval = (int)Options.Milliseconds;
             TMR_Auto_Backup.Enabled = Options.CheckEvery;
             TMR_Delay_Send.Interval = Options.AutoSendEverySeconds * 1000;
+            CB_Combine_Pets.Checked = Options.AutoCombinePets;
+            DD_View.SelectedIndex = 0;
             if (Options.DefaultAutoMonitor && File.Exists(Options.DefaultAutoMonitorFile))
                 OpenLog(Options.DefaultAutoMonitorFile);
         }
@@ -100,6 +105,7 @@ namespace VelroVel
             if (Reader.Errors > 0 && !Options.SuppressErrorNotifications)
                 MessageBox.Show(this, Reader.Errors + " line(s) of the log could not be read.", "VelroVel");
             RefreshFights(SelectedFights());
+            RefreshPlayers();
         }
 
         public List<Fight> SelectedFights()
@@ -112,6 +118,7 @@ namespace VelroVel
         /// </summary>
         private void RefreshFights(List<Fight> selected)
         {
+            Updating = true;
             LV_Fights.BeginUpdate();
             LV_Fights.Items.Clear();
             foreach (Fight fight in Reader.Fights.Where(f => f.Total >= Options.DefaultMinDamage))
@@ -126,6 +133,286 @@ namespace VelroVel
                 item.Selected = selected.Contains(fight);
             }
             LV_Fights.EndUpdate();
+            Updating = false;
+        }
+
+        public Fight SelectedFight()
+        {
+            return LV_Fights.SelectedItems.Count > 0 ? (Fight)LV_Fights.SelectedItems[0].Tag : null;
+        }
+
+        public List<int> SelectedPlayers()
+        {
+            return LV_Players.SelectedItems.Cast<ListViewItem>().Select(i => (int)i.Tag).ToList();
+        }
+
+        /// <summary>
+        /// Lists the selected fight's combatants, keeping the selection, and shows the view again.
+        /// </summary>
+        public void RefreshPlayers()
+        {
+            Fight fight = SelectedFight();
+            List<int> selected = SelectedPlayers();
+            Updating = true;
+            LV_Players.BeginUpdate();
+            LV_Players.Items.Clear();
+            if (fight != null)
+            {
+                List<int> players = fight.GetPlayers();
+                players.Add(fight.Opponent);
+                players.AddRange(fight.DamageList.Where(d => d.Attacker == fight.Opponent).Select(d => d.Opponent));
+                players.AddRange(fight.HealList.Select(h => h.Caster));
+                players.AddRange(fight.CasterList);
+                foreach (int player in players.Distinct())
+                {
+                    ListViewItem item = LV_Players.Items.Add(Reader.Num2Name[player]);
+                    item.Tag = player;
+                    item.Selected = selected.Contains(player);
+                }
+            }
+            LV_Players.EndUpdate();
+            Updating = false;
+            RefreshDetail();
+        }
+
+        /// <summary>
+        /// Fills the drop-down of the one detail that the chosen view takes, and shows the view.
+        /// </summary>
+        public void RefreshDetail()
+        {
+            Fight fight = SelectedFight();
+            List<int> players = SelectedPlayers();
+            int player = players.Count > 0 ? players[0] : 0;
+            List<string> details = new List<string>();
+            if (fight != null && (player != 0 || !NeedsPlayer.Contains(DD_View.Text)))
+            {
+                switch (DD_View.Text)
+                {
+                    case "DoT Ticks":
+                        details.AddRange(fight.DamageList.Where(d => d.Attacker == player && d.Opponent == fight.Opponent && d.Type == AttackType.DoT).Select(d => d.Spellname).Distinct());
+                        if (details.Count > 0)
+                            details.Insert(0, "Total");
+                        break;
+                    case "Tanking Hits":
+                        details.AddRange(fight.TankingAttackTypes(player).Select(i => i.Text));
+                        break;
+                    case "Damage Analysis":
+                        details.AddRange(new[] { "Split", "Running" });
+                        break;
+                    case "Hit Sizes":
+                        foreach (AttackType type in new[] { AttackType.Total }.Concat(fight.GetAtkTypes(player)))
+                            details.AddRange(new[] { "any" }.Concat(fight.GetCritTypes(player, type).Select(c => c.ToString())).Select(c => type + " - " + c));
+                        break;
+                    case "Hit Sizes Taken":
+                        details.AddRange(new[] { AttackType.Total }.Concat(fight.GetTankAtkTypes(player)).Select(t => t.ToString()));
+                        break;
+                }
+            }
+            string detail = DD_Detail.Text;
+            Updating = true;
+            DD_Detail.Items.Clear();
+            DD_Detail.Items.AddRange(details.ToArray());
+            DD_Detail.SelectedIndex = details.Contains(detail) ? details.IndexOf(detail) : details.Count > 0 ? 0 : -1;
+            Updating = false;
+            ShowView();
+        }
+
+        private string CombatantName(string number)
+        {
+            int n;
+            return Reader != null && int.TryParse(number, out n) && Reader.Num2Name.ContainsKey(n) ? Reader.Num2Name[n] : number;
+        }
+
+        private static ListViewItem Row(params object[] cells)
+        {
+            return new ListViewItem(cells.Select(c => c.ToString()).ToArray());
+        }
+
+        /// <summary>
+        /// Shows in LV_Details the rows that the chosen view takes from the selected fight.
+        /// </summary>
+        public void ShowView()
+        {
+            Fight fight = SelectedFight();
+            List<int> players = SelectedPlayers();
+            int player = players.Count > 0 ? players[0] : 0;
+            List<int> playersOrTotal = players.Count > 0 ? players : new List<int> { 0 };
+            bool pets = CB_Combine_Pets.Checked;
+            string view = DD_View.Text;
+            string detail = DD_Detail.Text;
+            string[] columns = null;
+            int nameColumn = -1;
+            List<ListViewItem> rows = new List<ListViewItem>();
+            if (fight != null && (player != 0 || !NeedsPlayer.Contains(view)))
+            {
+                switch (view)
+                {
+                    case "Overview":
+                        columns = new[] { "Name", "Damage", "%", "Duration", "SDPS", "DPS", "Hits", "Max", "Avg", "Taken", "Taken DPS" };
+                        nameColumn = 0;
+                        rows = fight.UpdateListView(pets).Where(r => !Options.SuppressNoDamagePlayers || r.SubItems[1].Text != "0").ToList();
+                        break;
+                    case "Attack Types":
+                        rows = fight.TypeDetails(player);
+                        break;
+                    case "Attack Types by Crit":
+                        rows = fight.TypeDetailsNew(player);
+                        break;
+                    case "DoTs":
+                        nameColumn = 0;
+                        rows = fight.AllDoTDetails(player);
+                        break;
+                    case "DoT Spells":
+                        rows = fight.DoTDetails(player);
+                        break;
+                    case "DoT Ticks":
+                        columns = new[] { "Tick", "Damage", "Hits", "Time" };
+                        if (detail != "")
+                            rows = fight.DoTHitCounts(player, detail);
+                        break;
+                    case "Tanking":
+                        columns = new[] { "Name", "Damage Taken" };
+                        nameColumn = 0;
+                        rows = fight.TankingList();
+                        break;
+                    case "Tanking Overview":
+                        rows = fight.TankingOverview(player);
+                        break;
+                    case "Tanking Hits":
+                        columns = new[] { "Result", "Count", "Of", "%" };
+                        if (detail != "")
+                            rows = fight.TankingHitCounts(player, detail == "Total Melee" ? AttackType.Total : (AttackType)Enum.Parse(typeof(AttackType), detail));
+                        break;
+                    case "Damage Analysis":
+                        long interval;
+                        if (long.TryParse(TB_Interval.Text, out interval) && interval > 0 && detail != "")
+                            rows = fight.DamageAnalysis(playersOrTotal, interval, detail, Reader.Name2Num, Reader.Num2Name);
+                        columns = new[] { "Name" }.Concat(Enumerable.Range(0, rows.Count > 0 ? rows[0].SubItems.Count - 1 : 0).Select(i => (i * interval) + "s")).ToArray();
+                        break;
+                    case "Casters":
+                        columns = new[] { "Name", "Class", "Casts", "Fizzles", "Interrupts" };
+                        nameColumn = 0;
+                        rows = fight.CasterOverview();
+                        break;
+                    case "Spells Cast":
+                        columns = new[] { "Name", "Casts" };
+                        nameColumn = 0;
+                        rows = fight.CasterSpells(players);
+                        break;
+                    case "Spells by Time":
+                        rows = fight.CasterByTime(players);
+                        foreach (ListViewItem.ListViewSubItem cell in rows[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1))
+                            cell.Text = CombatantName(cell.Text);
+                        break;
+                    case "Heals Done":
+                        columns = new[] { "Target", "Healed" };
+                        nameColumn = 0;
+                        rows = fight.YourHeals(player);
+                        break;
+                    case "Heals Received":
+                        columns = new[] { "Healer", "Healed" };
+                        nameColumn = 0;
+                        rows = fight.OthersHeals(player);
+                        break;
+                    case "Heals over Time":
+                        columns = new[] { "Second", "Healer", "Healed" };
+                        nameColumn = 1;
+                        rows = fight.HealOverTime(player);
+                        break;
+                    case "Crit Damage Mod":
+                        columns = new[] { "Type", "Crit Sizes", "Damage", "Mod" };
+                        rows = fight.DamageMod();
+                        break;
+                    case "Live DPS":
+                        columns = new[] { "Name", "Damage", "DPS", "Hits", "Max", "Taken" };
+                        System.Collections.ArrayList live = new System.Collections.ArrayList(pets ? fight.QDPS_Pets : fight.QDPS);
+                        live.Sort(new QuickDPSComparer());
+                        live.Reverse();
+                        rows = live.Cast<QuickDPS>().Select(q => Row(Reader.Num2Name[q.player], q.TotalDMG, q.DPS(), q.Hits, q.MaxHit, q.PCDamage)).ToList();
+                        break;
+                    case "Live Tanking":
+                        columns = new[] { "Figure", "Value" };
+                        List<string> figures = fight.LiveTanking(player);
+                        string[] labels = { "Total", "DPS", "Min", "Avg", "Max", "Hit %", "Rampaged" };
+                        rows = figures.Count == 1 ? new List<ListViewItem> { Row(figures[0]) } : figures.Select((f, i) => Row(labels[i], i == 6 && f != "0" ? CombatantName(f) : f)).ToList();
+                        break;
+                    case "Damage per Second":
+                        columns = new[] { "Second", "Damage" };
+                        rows = Series(fight.GraphPlayer(playersOrTotal));
+                        break;
+                    case "Damage Taken per Second":
+                        columns = new[] { "Second", "Damage Taken" };
+                        rows = Series(fight.GraphTank(player));
+                        break;
+                    case "Heals per Second":
+                        columns = new[] { "Second", "Healed" };
+                        rows = Series(fight.GraphHeals(player));
+                        break;
+                    case "Hit Sizes":
+                        columns = new[] { "Hit", "Count" };
+                        if (detail != "")
+                        {
+                            string[] parts = detail.Split(new[] { " - " }, StringSplitOptions.None);
+                            rows = Pairs(fight.GetPlayerHits(player, (AttackType)Enum.Parse(typeof(AttackType), parts[0]), parts[1] == "any" ? CriticalType.Total : (CriticalType)Enum.Parse(typeof(CriticalType), parts[1])));
+                        }
+                        break;
+                    case "Hit Sizes Taken":
+                        columns = new[] { "Hit", "Count" };
+                        if (detail != "")
+                            rows = Pairs(fight.GetTankHits(player, (AttackType)Enum.Parse(typeof(AttackType), detail)));
+                        break;
+                }
+            }
+            if (nameColumn >= 0)
+                foreach (ListViewItem row in rows)
+                    row.SubItems[nameColumn].Text = CombatantName(row.SubItems[nameColumn].Text);
+            // A method's own header row names the columns and stays the first row.
+            if (columns == null)
+                columns = rows.Count > 0 ? rows[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray() : new string[0];
+            int width = rows.Select(r => r.SubItems.Count).DefaultIfEmpty(0).Max();
+
+            LV_Details.BeginUpdate();
+            LV_Details.Items.Clear();
+            LV_Details.Columns.Clear();
+            for (int i = 0; i < Math.Max(width, columns.Length); i++)
+                LV_Details.Columns.Add(i < columns.Length ? columns[i] : "", 80);
+            LV_Details.Items.AddRange(rows.ToArray());
+            LV_Details.EndUpdate();
+        }
+
+        // Fight's per-second lists start with a leading zero, then one value a second from 1.
+        private static List<ListViewItem> Series(List<int> values)
+        {
+            return values.Skip(1).Select((v, i) => Row(i + 1, v)).ToList();
+        }
+
+        // Flat value/count pairs: hit1, count1, hit2, count2, ...
+        private static List<ListViewItem> Pairs(List<long> values)
+        {
+            return Enumerable.Range(0, values.Count / 2).Select(i => Row(values[2 * i], values[2 * i + 1])).ToList();
+        }
+
+        private void LV_Fights_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!Updating)
+                RefreshPlayers();
+        }
+
+        private void LV_Players_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!Updating)
+                RefreshDetail();
+        }
+
+        private void DD_View_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            RefreshDetail();
+        }
+
+        private void Detail_Changed(object sender, EventArgs e)
+        {
+            if (!Updating)
+                ShowView();
         }
 
         private void TMR_Read_Log_Tick(object sender, EventArgs e)

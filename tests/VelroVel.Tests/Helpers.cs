@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -48,8 +49,29 @@ namespace VelroVel.Tests
             string log = Path.Combine(TempFolder(), "eqlog_Soandso_tunare.txt");
             File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "eqlog_Soandso_tunare.txt"), log);
             MainScreen screen = new MainScreen();
+            screen.Show();
             Assert.True(screen.OpenLog(log));
             return screen;
+        }
+
+        /// <summary>
+        /// Selects a fight and combatants on the main screen, chooses a view and its detail, and
+        /// returns the column headers and then the rows that LV_Details shows.
+        /// </summary>
+        public static string[][] View(MainScreen screen, int fight, string view, string detail, params string[] players)
+        {
+            foreach (ListViewItem item in screen.LV_Fights.Items)
+                item.Selected = item.Index == fight;
+            screen.RefreshPlayers();
+            foreach (ListViewItem item in screen.LV_Players.Items)
+                item.Selected = System.Array.IndexOf(players, item.Text) >= 0;
+            screen.DD_View.Text = view;
+            screen.RefreshDetail();
+            if (detail != null)
+                screen.DD_Detail.Text = detail;
+            screen.ShowView();
+            return new[] { screen.LV_Details.Columns.Cast<ColumnHeader>().Select(c => c.Text).ToArray() }
+                .Concat(screen.LV_Details.Items.Cast<ListViewItem>().Select(r => r.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(c => c.Text).ToArray())).ToArray();
         }
 
         public static string TempFolder()
