@@ -21,6 +21,12 @@ namespace VelroVel
             this.MI_File = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Open_Log = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Exit = new System.Windows.Forms.ToolStripMenuItem();
+            this.MI_Export_Spreadsheet = new System.Windows.Forms.ToolStripMenuItem();
+            this.MI_Export_Fight_Summary = new System.Windows.Forms.ToolStripMenuItem();
+            this.MI_Export_Tank_Details = new System.Windows.Forms.ToolStripMenuItem();
+            this.MI_Fight = new System.Windows.Forms.ToolStripMenuItem();
+            this.MI_Combine_Fights = new System.Windows.Forms.ToolStripMenuItem();
+            this.MI_Combine_Players = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Options = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_General_Options = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Send_Options = new System.Windows.Forms.ToolStripMenuItem();
@@ -50,6 +56,7 @@ namespace VelroVel
             // 
             this.MS_Main.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.MI_File,
+            this.MI_Fight,
             this.MI_Options});
             this.MS_Main.Location = new System.Drawing.Point(0, 0);
             this.MS_Main.Name = "MS_Main";
@@ -60,6 +67,9 @@ namespace VelroVel
             // 
             this.MI_File.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.MI_Open_Log,
+            this.MI_Export_Spreadsheet,
+            this.MI_Export_Fight_Summary,
+            this.MI_Export_Tank_Details,
             this.MI_Exit});
             this.MI_File.Name = "MI_File";
             this.MI_File.Text = "&File";
@@ -70,11 +80,49 @@ namespace VelroVel
             this.MI_Open_Log.Text = "&Open Log...";
             this.MI_Open_Log.Click += new System.EventHandler(this.MI_Open_Log_Click);
             // 
+            // MI_Export_Spreadsheet
+            // 
+            this.MI_Export_Spreadsheet.Name = "MI_Export_Spreadsheet";
+            this.MI_Export_Spreadsheet.Text = "Export &Spreadsheet...";
+            this.MI_Export_Spreadsheet.Click += new System.EventHandler(this.MI_Export_Spreadsheet_Click);
+            // 
+            // MI_Export_Fight_Summary
+            // 
+            this.MI_Export_Fight_Summary.Name = "MI_Export_Fight_Summary";
+            this.MI_Export_Fight_Summary.Text = "Export Fight S&ummary...";
+            this.MI_Export_Fight_Summary.Click += new System.EventHandler(this.MI_Export_Fight_Summary_Click);
+            // 
+            // MI_Export_Tank_Details
+            // 
+            this.MI_Export_Tank_Details.Name = "MI_Export_Tank_Details";
+            this.MI_Export_Tank_Details.Text = "Export &Tank Details...";
+            this.MI_Export_Tank_Details.Click += new System.EventHandler(this.MI_Export_Tank_Details_Click);
+            // 
             // MI_Exit
             // 
             this.MI_Exit.Name = "MI_Exit";
             this.MI_Exit.Text = "E&xit";
             this.MI_Exit.Click += new System.EventHandler(this.MI_Exit_Click);
+            // 
+            // MI_Fight
+            // 
+            this.MI_Fight.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.MI_Combine_Fights,
+            this.MI_Combine_Players});
+            this.MI_Fight.Name = "MI_Fight";
+            this.MI_Fight.Text = "F&ight";
+            // 
+            // MI_Combine_Fights
+            // 
+            this.MI_Combine_Fights.Name = "MI_Combine_Fights";
+            this.MI_Combine_Fights.Text = "Combine Selected &Fights";
+            this.MI_Combine_Fights.Click += new System.EventHandler(this.MI_Combine_Fights_Click);
+            // 
+            // MI_Combine_Players
+            // 
+            this.MI_Combine_Players.Name = "MI_Combine_Players";
+            this.MI_Combine_Players.Text = "Combine Selected &Players";
+            this.MI_Combine_Players.Click += new System.EventHandler(this.MI_Combine_Players_Click);
             // 
             // MI_Options
             // 
@@ -289,6 +337,12 @@ namespace VelroVel
         private System.Windows.Forms.ToolStripMenuItem MI_File;
         private System.Windows.Forms.ToolStripMenuItem MI_Open_Log;
         private System.Windows.Forms.ToolStripMenuItem MI_Exit;
+        private System.Windows.Forms.ToolStripMenuItem MI_Export_Spreadsheet;
+        private System.Windows.Forms.ToolStripMenuItem MI_Export_Fight_Summary;
+        private System.Windows.Forms.ToolStripMenuItem MI_Export_Tank_Details;
+        private System.Windows.Forms.ToolStripMenuItem MI_Fight;
+        private System.Windows.Forms.ToolStripMenuItem MI_Combine_Fights;
+        private System.Windows.Forms.ToolStripMenuItem MI_Combine_Players;
         private System.Windows.Forms.ToolStripMenuItem MI_Options;
         private System.Windows.Forms.ToolStripMenuItem MI_General_Options;
         private System.Windows.Forms.ToolStripMenuItem MI_Send_Options;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using VelroVel.Export;
 
 namespace VelroVel
 {
@@ -30,6 +31,10 @@ namespace VelroVel
         // The views that show nothing until a combatant is selected.
         private static readonly string[] NeedsPlayer = { "Attack Types by Crit", "DoT Spells", "DoT Ticks", "Tanking Overview", "Tanking Hits", "Heals Done", "Heals Received", "Heals over Time", "Live Tanking", "Damage Taken per Second", "Heals per Second", "Hit Sizes Taken" };
         private bool Updating;
+        /// <summary>
+        /// The combatants' classes; no line read so far names one.
+        /// </summary>
+        public Dictionary<int, ClassTypeShort> Classes = new Dictionary<int, ClassTypeShort>();
 
         public MainScreen()
         {
@@ -418,6 +423,98 @@ namespace VelroVel
         private void TMR_Read_Log_Tick(object sender, EventArgs e)
         {
             ReadLog();
+        }
+
+        public void ExportSpreadsheet(string path)
+        {
+            File.WriteAllLines(path, SelectedFight().ExportXML(Reader.Num2Name, PlayerNumber));
+        }
+
+        public void ExportFightSummary(string path)
+        {
+            File.WriteAllText(path, new FightSummary(SelectedFight(), Reader.Num2Name, Classes).ToJson());
+        }
+
+        /// <summary>
+        /// The tank details of the first selected combatant, else of the log's character.
+        /// </summary>
+        public void ExportTankDetails(string path)
+        {
+            List<int> players = SelectedPlayers();
+            File.WriteAllLines(path, SelectedFight().ExportTankDetails(players.Count > 0 ? players[0] : PlayerNumber));
+        }
+
+        /// <summary>
+        /// Copies the selected fights into a new fight against the first one's opponent.
+        /// </summary>
+        public void CombineSelectedFights()
+        {
+            List<Fight> fights = SelectedFights();
+            if (fights.Count < 2)
+                return;
+            Fight combined = new Fight();
+            combined.SetOpponent(fights[0].Opponent);
+            combined.SetFight(Reader.Fights.Count + 1);
+            combined.Player = fights[0].Player;
+            combined.Zone = fights[0].Zone;
+            combined.Party = fights[0].Party;
+            foreach (Fight fight in fights)
+                fight.CombineFights(combined, fights[0].Opponent, 0);
+            Reader.Fights.Add(combined);
+            RefreshFights(new List<Fight> { combined });
+            RefreshPlayers();
+        }
+
+        /// <summary>
+        /// Counts the other selected combatants as the first one in the selected fight.
+        /// </summary>
+        public void CombineSelectedPlayers()
+        {
+            List<int> players = SelectedPlayers();
+            if (SelectedFight() == null || players.Count < 2)
+                return;
+            SelectedFight().CombineOwnerPets(players, players[0]);
+            RefreshPlayers();
+        }
+
+        // A save dialog for the selected fight's export; null when there is no fight or it is cancelled.
+        private string SavePath(string filter)
+        {
+            if (SelectedFight() == null)
+                return null;
+            SaveFileDialog SaveDialog = new SaveFileDialog { Filter = filter };
+            return SaveDialog.ShowDialog(this) == DialogResult.OK ? SaveDialog.FileName : null;
+        }
+
+        private void MI_Export_Spreadsheet_Click(object sender, EventArgs e)
+        {
+            string path = SavePath("Spreadsheet|*.xml");
+            if (path != null)
+                ExportSpreadsheet(path);
+        }
+
+        private void MI_Export_Fight_Summary_Click(object sender, EventArgs e)
+        {
+            string path = SavePath("Fight Summary|*.json");
+            if (path != null)
+                ExportFightSummary(path);
+        }
+
+        private void MI_Export_Tank_Details_Click(object sender, EventArgs e)
+        {
+            string path = SavePath("Tank Details|*.csv");
+            if (path != null)
+                ExportTankDetails(path);
+        }
+
+        private void MI_Combine_Fights_Click(object sender, EventArgs e)
+        {
+            CombineSelectedFights();
+        }
+
+        private void MI_Combine_Players_Click(object sender, EventArgs e)
+        {
+            CombineSelectedPlayers();
         }
 
         private void MI_Open_Log_Click(object sender, EventArgs e)
