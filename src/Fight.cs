@@ -340,7 +340,7 @@ namespace VelroVel
         /// first, so a number listed both as pet and as owner uses its pet entry. Any other number
         /// is returned unchanged.
         /// </summary>
-        private int GetPlayer(int player, bool ShowPets)
+        public int GetPlayer(int player, bool ShowPets)
         {
             if (ShowPets)
             {

@@ -27,6 +27,7 @@ namespace VelroVel
             this.MI_Fight = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Combine_Fights = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Combine_Players = new System.Windows.Forms.ToolStripMenuItem();
+            this.MI_Send_To_EQ = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Options = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_General_Options = new System.Windows.Forms.ToolStripMenuItem();
             this.MI_Send_Options = new System.Windows.Forms.ToolStripMenuItem();
@@ -108,7 +109,8 @@ namespace VelroVel
             // 
             this.MI_Fight.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.MI_Combine_Fights,
-            this.MI_Combine_Players});
+            this.MI_Combine_Players,
+            this.MI_Send_To_EQ});
             this.MI_Fight.Name = "MI_Fight";
             this.MI_Fight.Text = "F&ight";
             // 
@@ -123,6 +125,12 @@ namespace VelroVel
             this.MI_Combine_Players.Name = "MI_Combine_Players";
             this.MI_Combine_Players.Text = "Combine Selected &Players";
             this.MI_Combine_Players.Click += new System.EventHandler(this.MI_Combine_Players_Click);
+            // 
+            // MI_Send_To_EQ
+            // 
+            this.MI_Send_To_EQ.Name = "MI_Send_To_EQ";
+            this.MI_Send_To_EQ.Text = "&Send to EQ";
+            this.MI_Send_To_EQ.Click += new System.EventHandler(this.MI_Send_To_EQ_Click);
             // 
             // MI_Options
             // 
@@ -143,6 +151,14 @@ namespace VelroVel
             this.MI_Send_Options.Name = "MI_Send_Options";
             this.MI_Send_Options.Text = "&Send Options...";
             this.MI_Send_Options.Click += new System.EventHandler(this.MI_Send_Options_Click);
+            // 
+            // TMR_Auto_Backup
+            // 
+            this.TMR_Auto_Backup.Tick += new System.EventHandler(this.TMR_Auto_Backup_Tick);
+            // 
+            // TMR_Delay_Send
+            // 
+            this.TMR_Delay_Send.Tick += new System.EventHandler(this.TMR_Delay_Send_Tick);
             // 
             // TMR_Read_Log
             // 
@@ -343,6 +359,7 @@ namespace VelroVel
         private System.Windows.Forms.ToolStripMenuItem MI_Fight;
         private System.Windows.Forms.ToolStripMenuItem MI_Combine_Fights;
         private System.Windows.Forms.ToolStripMenuItem MI_Combine_Players;
+        private System.Windows.Forms.ToolStripMenuItem MI_Send_To_EQ;
         private System.Windows.Forms.ToolStripMenuItem MI_Options;
         private System.Windows.Forms.ToolStripMenuItem MI_General_Options;
         private System.Windows.Forms.ToolStripMenuItem MI_Send_Options;

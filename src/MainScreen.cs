@@ -35,6 +35,11 @@ namespace VelroVel
         /// The combatants' classes; no line read so far names one.
         /// </summary>
         public Dictionary<int, ClassTypeShort> Classes = new Dictionary<int, ClassTypeShort>();
+        /// <summary>
+        /// The pieces of the text for EverQuest that TMR_Delay_Send has still to put on the clipboard.
+        /// </summary>
+        public Queue<string> SendPieces = new Queue<string>();
+        private bool BackupWarned;
 
         public MainScreen()
         {
@@ -96,6 +101,7 @@ namespace VelroVel
             Options.DefaultPath = Path.GetDirectoryName(path);
             Reader = new LogReader(path);
             ReadLog();
+            Reader.FightClosed = AutoSend;
             TMR_Read_Log.Enabled = true;
             return true;
         }
@@ -515,6 +521,123 @@ namespace VelroVel
         private void MI_Combine_Players_Click(object sender, EventArgs e)
         {
             CombineSelectedPlayers();
+        }
+
+        /// <summary>
+        /// The fight's text for EverQuest's chat: the channel, then the opponent and the top players
+        /// joined with the separator. With Options.AutoSendSplit it is cut between parts into chat
+        /// lines of 255 characters at most, each starting with the channel.
+        /// </summary>
+        public List<string> SendText(Fight fight)
+        {
+            bool pets = CB_Combine_Pets.Checked;
+            List<string> parts = new List<string>();
+            if (Options.ShowOpponent)
+                parts.Add(Reader.Num2Name[fight.Opponent] + " " + fight.Duration + "s " + fight.Total + " " + fight.TotalDPS + " dps");
+            List<ListViewItem> rows = fight.UpdateListView(pets).Where(r => r.Text != "0" && r.Text != fight.Opponent.ToString()).Take(Options.ShowTopPlayers).ToList();
+            for (int i = 0; i < rows.Count; i++)
+            {
+                int number = int.Parse(rows[i].Text);
+                string part = (i + 1) + ". " + Reader.Num2Name[number];
+                if (Options.ShowDMG)
+                    part += " " + rows[i].SubItems[1].Text;
+                if (Options.ShowSDPS)
+                    part += " " + rows[i].SubItems[4].Text + (Options.ShowSDPSDPSDesc ? " sdps" : "");
+                if (Options.ShowDPS)
+                    part += " " + rows[i].SubItems[5].Text + (Options.ShowSDPSDPSDesc ? " dps" : "");
+                if (Options.ShowPercentage)
+                    part += " " + rows[i].SubItems[2].Text;
+                if (Options.ShowSpecials)
+                {
+                    List<Damage> hits = fight.DamageList.Where(d => fight.GetPlayer(d.Attacker, pets) == number).ToList();
+                    part += " " + hits.Count(d => d.Crit == CriticalType.Critical) + " crits " + hits.Count(d => d.Crit == CriticalType.Crippling) + " crippling";
+                }
+                parts.Add(part);
+            }
+
+            int limit = Options.AutoSendSplit ? 255 : int.MaxValue;
+            List<string> pieces = new List<string>();
+            string piece = null;
+            foreach (string part in parts)
+            {
+                if (piece != null && (piece + Options.DefaultSeparator + part).Length > limit)
+                {
+                    pieces.Add(piece);
+                    piece = null;
+                }
+                piece = piece == null ? Options.DefaultOutputChannel + " " + part : piece + Options.DefaultSeparator + part;
+            }
+            pieces.Add(piece ?? Options.DefaultOutputChannel);
+            return pieces;
+        }
+
+        /// <summary>
+        /// Puts the fight's text on the clipboard, the first piece at once and the others one a
+        /// TMR_Delay_Send tick.
+        /// </summary>
+        public void SendToEQ(Fight fight)
+        {
+            SendPieces = new Queue<string>(SendText(fight));
+            SendNextPiece();
+        }
+
+        public void SendNextPiece()
+        {
+            if (SendPieces.Count > 0)
+                Clipboard.SetText(SendPieces.Dequeue());
+            TMR_Delay_Send.Enabled = SendPieces.Count > 0;
+        }
+
+        // A fight of the followed log that closes with enough damage is sent by itself.
+        private void AutoSend(Fight fight)
+        {
+            if (!Options.AutoClipboard || fight.Total < Options.AutoClipboardSize)
+                return;
+            SendToEQ(fight);
+            if (Options.AutoClipboardSound)
+                System.Media.SystemSounds.Asterisk.Play();
+        }
+
+        /// <summary>
+        /// Copies a followed log that has reached Options.Megabytes into Options.BackupFolder
+        /// under its name with the date and time added, empties it and follows it from its start.
+        /// </summary>
+        public void BackupLog()
+        {
+            if (!Options.BackupLogfiles || Reader == null || new FileInfo(Reader.FileName).Length < Options.Megabytes * 1048576L)
+                return;
+            if (Options.BackupFolder == "None Selected")
+            {
+                if (!BackupWarned && !Options.SuppressErrorNotifications)
+                    MessageBox.Show(this, "No backup folder is selected, so the log is not backed up.", "VelroVel");
+                BackupWarned = true;
+                return;
+            }
+            if (Options.BackupConfirm && MessageBox.Show(this, "Back up and empty the log now?", "VelroVel", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            ReadLog();
+            string name = Path.GetFileNameWithoutExtension(Reader.FileName) + DateTime.Now.ToString("_yyyyMMdd_HHmmss") + Path.GetExtension(Reader.FileName);
+            File.Copy(Reader.FileName, Path.Combine(Options.BackupFolder.TrimEnd('\\', '/'), name));
+            using (new FileStream(Reader.FileName, FileMode.Truncate))
+            {
+            }
+            Reader.Position = 0;
+        }
+
+        private void TMR_Auto_Backup_Tick(object sender, EventArgs e)
+        {
+            BackupLog();
+        }
+
+        private void TMR_Delay_Send_Tick(object sender, EventArgs e)
+        {
+            SendNextPiece();
+        }
+
+        private void MI_Send_To_EQ_Click(object sender, EventArgs e)
+        {
+            if (SelectedFight() != null)
+                SendToEQ(SelectedFight());
         }
 
         private void MI_Open_Log_Click(object sender, EventArgs e)
