@@ -299,11 +299,17 @@ namespace VelroVel
         }
 
         /// <summary>
-        /// The open fight against the NPC side of a line: the target when both sides are NPCs.
+        /// The NPC side of a line: the target when both sides are NPCs; -1 when neither is.
         /// </summary>
+        private int NpcSide(int attacker, int target)
+        {
+            return IsNPC(target) ? target : IsNPC(attacker) ? attacker : -1;
+        }
+
+        // The open fight against the NPC side of a line, if there is one.
         private Fight FightOf(int attacker, int target)
         {
-            int npc = IsNPC(target) ? target : IsNPC(attacker) ? attacker : -1;
+            int npc = NpcSide(attacker, target);
             return npc >= 0 && OpenFights.ContainsKey(npc) ? OpenFights[npc].Fight : null;
         }
 
@@ -313,7 +319,7 @@ namespace VelroVel
             int target = Num(targetName);
             if (attacker == Num(Character) && type != AttackType.DirDmg && type != AttackType.DoT)
                 LastMeleeTarget = target;
-            int npc = IsNPC(target) ? target : IsNPC(attacker) ? attacker : -1;
+            int npc = NpcSide(attacker, target);
             if (npc < 0)
                 return null;
 

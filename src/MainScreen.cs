@@ -149,7 +149,7 @@ namespace VelroVel
 
         public Fight SelectedFight()
         {
-            return LV_Fights.SelectedItems.Count > 0 ? (Fight)LV_Fights.SelectedItems[0].Tag : null;
+            return SelectedFights().FirstOrDefault();
         }
 
         public List<int> SelectedPlayers()
