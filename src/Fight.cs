@@ -1130,7 +1130,7 @@ namespace VelroVel
             // Total Flurries
             foreach (Flurry f in FlurryList)
             {
-                if (AttackerNumber == f.Attacker)
+                if (AttackerNumber == f.Attacker || (AttackerNumber == 0 && f.Opponent == Opponent))
                     flurrycount++;
             }
 
@@ -1325,7 +1325,7 @@ namespace VelroVel
             // Total Strike Throughs
             foreach (StrikeThrough st in StrikeThroughList)
             {
-                if (AttackerNumber == st.Attacker)
+                if (AttackerNumber == st.Attacker || (AttackerNumber == 0 && st.Opponent == Opponent))
                     ststcount++;
             }
 
@@ -1893,6 +1893,10 @@ namespace VelroVel
                 }
             }
 
+            // An attacker without DoT ticks has no grid to anchor.
+            if (FirstDoT == 0)
+                return items;
+
             TickTimes.Add(FirstDoT);
 
             // Extends the grid backwards in 6-second steps while a whole step still fits after
@@ -2095,8 +2099,8 @@ namespace VelroVel
             items[0].SubItems.Add("Real Hits");
             items[0].SubItems.Add("%");
 
-            // Total Melee leaves out DirDmg, DoT and Environmental for the damage and attempt
-            // counts. The defence counts below use every attack type.
+            // Total Melee leaves out DirDmg, DoT and Environmental for the damage, attempt and
+            // defence counts.
             items.Add(new ListViewItem("Total Melee"));
             AttackTypeTotal = 0;
             foreach (Damage d in DamageList)
@@ -2113,7 +2117,7 @@ namespace VelroVel
             iMeleeCount = 0;
             // An invulnerable result counts only when it did no damage.
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && d.Hit == 0 && d.Defense == DefenseType.Invulnerable)
+                if (d.Opponent == name && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental && d.Hit == 0 && d.Defense == DefenseType.Invulnerable)
                     iMeleeCount++;
             MeleeInvulnerable = iMeleeCount;
             DefenseText = MeleeInvulnerable.ToString() + "/" + MeleeAttempts.ToString();
@@ -2124,7 +2128,7 @@ namespace VelroVel
                 items[1].SubItems.Add("0%");
             iMeleeCount = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && d.Defense == DefenseType.Riposte)
+                if (d.Opponent == name && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental && d.Defense == DefenseType.Riposte)
                     iMeleeCount++;
             MeleeRipostes = iMeleeCount;
             DefenseText = MeleeRipostes.ToString() + "/" + (MeleeAttempts - MeleeInvulnerable).ToString();
@@ -2135,7 +2139,7 @@ namespace VelroVel
                 items[1].SubItems.Add("0%");
             iMeleeCount = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && d.Defense == DefenseType.Parry)
+                if (d.Opponent == name && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental && d.Defense == DefenseType.Parry)
                     iMeleeCount++;
             MeleeParries = iMeleeCount;
             DefenseText = MeleeParries.ToString() + "/" + (MeleeAttempts - MeleeInvulnerable - MeleeRipostes).ToString();
@@ -2146,7 +2150,7 @@ namespace VelroVel
                 items[1].SubItems.Add("0%");
             iMeleeCount = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && d.Defense == DefenseType.Dodge)
+                if (d.Opponent == name && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental && d.Defense == DefenseType.Dodge)
                     iMeleeCount++;
             MeleeDodges = iMeleeCount;
             DefenseText = MeleeDodges.ToString() + "/" + (MeleeAttempts - MeleeInvulnerable - MeleeRipostes - MeleeParries).ToString();
@@ -2157,7 +2161,7 @@ namespace VelroVel
                 items[1].SubItems.Add("0%");
             iMeleeCount = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && d.Defense == DefenseType.Block)
+                if (d.Opponent == name && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental && d.Defense == DefenseType.Block)
                     iMeleeCount++;
             MeleeBlocks = iMeleeCount;
             DefenseText = MeleeBlocks.ToString() + "/" + (MeleeAttempts - MeleeInvulnerable - MeleeRipostes - MeleeParries - MeleeDodges).ToString();
@@ -2175,7 +2179,7 @@ namespace VelroVel
                 items[1].SubItems.Add("0%");
             iMeleeCount = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && d.Defense == DefenseType.Miss)
+                if (d.Opponent == name && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental && d.Defense == DefenseType.Miss)
                     iMeleeCount++;
             MeleeMisses = iMeleeCount;
             DefenseText = MeleeMisses.ToString() + "/" + (MeleeAttempts - MeleeInvulnerable - MeleeDefended).ToString();
@@ -2195,7 +2199,7 @@ namespace VelroVel
             // no damage.
             iMeleeCount = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && d.Hit == 0 && d.Defense == DefenseType.Hit && d.Type != AttackType.Environmental)
+                if (d.Opponent == name && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental && d.Hit == 0 && d.Defense == DefenseType.Hit)
                     iMeleeCount++;
             MeleeAbsorbed = iMeleeCount;
             DefenseText = MeleeAbsorbed.ToString() + "/" + MeleeUndefended.ToString();
@@ -2450,11 +2454,11 @@ namespace VelroVel
             else
                 items[items.Count - 1].SubItems.Add("0%");
 
-            // With Total, these outcome counts include every attack type, while Attempts above
-            // leaves out DirDmg, DoT and Environmental.
+            // With Total, these outcome counts leave out DirDmg, DoT and Environmental, as Attempts
+            // above does.
             TotalAttempts = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Defense == DefenseType.Invulnerable)
+                if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Defense == DefenseType.Invulnerable)
                     TotalAttempts++;
             Invulnerable = TotalAttempts;
             items.Add(new ListViewItem("Invulnerable"));
@@ -2467,7 +2471,7 @@ namespace VelroVel
 
             TotalAttempts = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Defense == DefenseType.Riposte)
+                if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Defense == DefenseType.Riposte)
                     TotalAttempts++;
             Riposted = TotalAttempts;
             items.Add(new ListViewItem("Riposted"));
@@ -2485,7 +2489,7 @@ namespace VelroVel
             {
                 TotalAttempts = 0;
                 foreach (Damage d in DamageList)
-                    if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Defense == DefenseType.Parry)
+                    if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Defense == DefenseType.Parry)
                         TotalAttempts++;
                 Parried = TotalAttempts;
                 items.Add(new ListViewItem("Parried"));
@@ -2500,7 +2504,7 @@ namespace VelroVel
             {
                 TotalAttempts = 0;
                 foreach (Damage d in DamageList)
-                    if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Defense == DefenseType.Block)
+                    if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Defense == DefenseType.Block)
                         TotalAttempts++;
                 Blocked = TotalAttempts;
                 items.Add(new ListViewItem("Blocked"));
@@ -2514,7 +2518,7 @@ namespace VelroVel
 
             TotalAttempts = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Defense == DefenseType.Dodge)
+                if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Defense == DefenseType.Dodge)
                     TotalAttempts++;
             Dodged = TotalAttempts;
             items.Add(new ListViewItem("Dodged"));
@@ -2539,7 +2543,7 @@ namespace VelroVel
             {
                 TotalAttempts = 0;
                 foreach (Damage d in DamageList)
-                    if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Defense == DefenseType.Block)
+                    if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Defense == DefenseType.Block)
                         TotalAttempts++;
                 Blocked = TotalAttempts;
                 items.Add(new ListViewItem("Blocked"));
@@ -2562,7 +2566,7 @@ namespace VelroVel
 
             TotalAttempts = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Defense == DefenseType.Miss)
+                if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Defense == DefenseType.Miss)
                     TotalAttempts++;
             Missed = TotalAttempts;
             items.Add(new ListViewItem("Missed"));
@@ -2586,7 +2590,7 @@ namespace VelroVel
 
             TotalAttempts = 0;
             foreach (Damage d in DamageList)
-                if (d.Opponent == name && (d.Type == at || at == AttackType.Total) && d.Hit == 0 && d.Defense == DefenseType.Hit)
+                if (d.Opponent == name && (d.Type == at || (at == AttackType.Total && d.Type != AttackType.DirDmg && d.Type != AttackType.DoT && d.Type != AttackType.Environmental)) && d.Hit == 0 && d.Defense == DefenseType.Hit)
                     TotalAttempts++;
             Absorbed = TotalAttempts;
             items.Add(new ListViewItem("Absorbed"));
