@@ -70,15 +70,16 @@ namespace VelroVel
         {
             // Owner must be the MainScreen, or this cast fails before anything is stored.
             MainScreen MainScreen = (MainScreen)Owner;
-            // The pattern accepts only one or more digits. Because && short-circuits, Convert runs
-            // only after a match, so empty or non-numeric text falls back to the floor.
+            // The pattern accepts only one or more digits. Because && short-circuits, TryParse runs
+            // only after a match, so empty, non-numeric or out-of-range text falls back to the floor.
+            int Number;
             Match M = Regex.Match(TB_Def_TimeOut.Text, @"^(?<1>[0-9]+)$", RegexOptions.ExplicitCapture | RegexOptions.Compiled);
             // The time-out has a floor of 10 seconds. Anything below that, or any rejected input,
             // becomes 10.
-            if (M.Groups[0].Value != "" && Convert.ToInt32(TB_Def_TimeOut.Text) >= 10) Options.DefaultFightTimeout = Convert.ToInt32(TB_Def_TimeOut.Text); else Options.DefaultFightTimeout = 10; // Uses the Regex to make sure the input is an integer.
+            if (M.Groups[0].Value != "" && int.TryParse(TB_Def_TimeOut.Text, out Number) && Number >= 10) Options.DefaultFightTimeout = Number; else Options.DefaultFightTimeout = 10; // Uses the Regex to make sure the input is an integer.
             M = Regex.Match(TB_Minimum_Damage.Text, @"^(?<1>[0-9]+)$", RegexOptions.ExplicitCapture | RegexOptions.Compiled);
             // Minimum damage has a floor of 1.
-            if (M.Groups[0].Value != "" && Convert.ToInt32(TB_Minimum_Damage.Text) >= 1) Options.DefaultMinDamage = Convert.ToInt32(TB_Minimum_Damage.Text); else Options.DefaultMinDamage = 1;
+            if (M.Groups[0].Value != "" && int.TryParse(TB_Minimum_Damage.Text, out Number) && Number >= 1) Options.DefaultMinDamage = Number; else Options.DefaultMinDamage = 1;
             Options.DefaultPlayer = TB_Def_Player.Text;
             // The server name is stored in lower case.
             Options.DefaultServer = TB_Def_Server.Text.ToLower();
@@ -87,11 +88,13 @@ namespace VelroVel
             if (!CB_Auto_Monitor.Checked)
                 Options.DefaultAutoMonitorFile = "None Selected";
             Options.BackupLogfiles = CB_Backup.Checked;
-            // These boxes go straight through Convert with no pattern check.
-            Options.Megabytes = Convert.ToInt32(TB_Backup_MB.Text);
+            // These boxes have no floor: text that is not a whole number keeps the stored value.
+            if (int.TryParse(TB_Backup_MB.Text, out Number)) Options.Megabytes = Number;
             Options.CheckEvery = CB_Check_Every.Checked;
-            // Converts hours back to milliseconds, e.g. 1.5 becomes 5,400,000.
-            Options.Milliseconds = Convert.ToDouble(TB_Milliseconds.Text) * 1000 * 60 * 60;
+            // Converts hours back to milliseconds, e.g. 1.5 becomes 5,400,000. Text that is not a
+            // number, or that gives under 1 or over int.MaxValue milliseconds, keeps the stored interval.
+            double Hours;
+            if (double.TryParse(TB_Milliseconds.Text, out Hours) && Hours * 1000 * 60 * 60 >= 1 && Hours * 1000 * 60 * 60 <= int.MaxValue) Options.Milliseconds = Hours * 1000 * 60 * 60;
             // Timer.Interval takes an int, so the fraction of a millisecond is dropped.
             MainScreen.TMR_Auto_Backup.Interval = (int)Options.Milliseconds;
             Options.BackupFolder = L_Backup_Path.Text;
@@ -101,8 +104,8 @@ namespace VelroVel
             Options.SuppressFinishing = CB_Suppress_Finishing_Blow.Checked;
             Options.SuppressPulling = CB_Suppress_Pulls.Checked;
             Options.AutoCombinePets = CB_Auto_Combine_Pets.Checked;
-            Options.RandomTimeout = Convert.ToInt32(TB_Random_Timeout.Text);
-            Options.RandomAmountSend = Convert.ToInt32(TB_Random_Amount_Send.Text);
+            if (int.TryParse(TB_Random_Timeout.Text, out Number)) Options.RandomTimeout = Number;
+            if (int.TryParse(TB_Random_Amount_Send.Text, out Number)) Options.RandomAmountSend = Number;
             // Takes the value set by DD_Item_Search_SelectedIndexChanged, not the combo box text.
             Options.ItemSearch = ItemSearch;
             Options.FightStartMode = DD_Fight_Start_Mode.Text;

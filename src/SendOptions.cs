@@ -53,12 +53,13 @@ namespace VelroVel
 
             Match match;
             String PatternNumberOnly = "^(?<1>[0-9]+)$";
+            int Number;
 
             match = Regex.Match(TB_Show_Top_Players.Text, PatternNumberOnly, RegexOptions.ExplicitCapture | RegexOptions.Compiled);
-            // The pattern only admits digits, so a match implies Convert.ToInt32 can still throw
-            // on a value above int range; zero or no match falls back to 10.
-            if (match.Groups[0].Value != "" && Convert.ToInt32(TB_Show_Top_Players.Text) >= 1)
-                Options.ShowTopPlayers = Convert.ToInt32(TB_Show_Top_Players.Text);
+            // The pattern only admits digits; zero, a value above int range or no match falls
+            // back to 10.
+            if (match.Groups[0].Value != "" && int.TryParse(TB_Show_Top_Players.Text, out Number) && Number >= 1)
+                Options.ShowTopPlayers = Number;
             else //Defaults to 10 if an empty value is entered
                 Options.ShowTopPlayers = 10;
 
@@ -72,24 +73,23 @@ namespace VelroVel
 
             Options.AutoClipboard = CB_Auto_Send.Checked;
             match = Regex.Match(TB_Auto_Send_Size.Text, PatternNumberOnly, RegexOptions.ExplicitCapture | RegexOptions.Compiled);
-            // Only the digit-only check guards this, so an empty or non-numeric entry becomes
-            // 500000, and zero is kept as entered.
-            if (match.Groups[0].Value != "")
-                Options.AutoClipboardSize = Convert.ToInt64(TB_Auto_Send_Size.Text);
+            // Only the digit-only check and the long range guard this, so an empty, non-numeric or
+            // too long entry becomes 500000, and zero is kept as entered.
+            long Size;
+            if (match.Groups[0].Value != "" && long.TryParse(TB_Auto_Send_Size.Text, out Size))
+                Options.AutoClipboardSize = Size;
             else //Defaults to 500000 if an empty value is entered
                 Options.AutoClipboardSize =  500000;
             Options.AutoClipboardSound = CB_Play_Auto_Send.Checked;
 
             Options.AutoSendSplit = CB_Auto_Send_Split.Checked;
             match = Regex.Match(TB_Auto_Send_Every_Seconds.Text, PatternNumberOnly, RegexOptions.ExplicitCapture | RegexOptions.Compiled);
-            // Empty or non-numeric entries become 5 seconds, while zero passes the pattern and is
-            // stored.
-            if (match.Groups[0].Value != "")
-                Options.AutoSendEverySeconds = Convert.ToInt32(TB_Auto_Send_Every_Seconds.Text);
-            else //Defaults to 5 if an empty value is entered
+            // Empty, non-numeric, zero or entries too large for the timer become 5 seconds.
+            if (match.Groups[0].Value != "" && int.TryParse(TB_Auto_Send_Every_Seconds.Text, out Number) && Number >= 1 && Number <= int.MaxValue / 1000)
+                Options.AutoSendEverySeconds = Number;
+            else //Defaults to 5 if an empty, zero or too large value is entered
                 Options.AutoSendEverySeconds = 5;
-            // The timer interval is in milliseconds, so 5 seconds becomes 5000; a zero value from
-            // the box would set an interval of 0.
+            // The timer interval is in milliseconds, so 5 seconds becomes 5000.
             MS.TMR_Delay_Send.Interval = Options.AutoSendEverySeconds * 1000;
 
             // Every Options field is assigned before saving, so the stored settings match the

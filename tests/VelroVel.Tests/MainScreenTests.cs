@@ -69,10 +69,15 @@ namespace VelroVel.Tests
         public void DialogsReplaceBadInputWithTheirFloors()
         {
             MainScreen screen = new MainScreen();
+            object[] stored = { Options.Megabytes, screen.TMR_Auto_Backup.Interval, Options.RandomTimeout, Options.RandomAmountSend };
             Helpers.Save(screen, new GeneralOptions(screen), "B_General_Options_Save", dialog =>
             {
                 Helpers.Field<TextBox>(dialog, "TB_Def_TimeOut").Text = "5";
                 Helpers.Field<TextBox>(dialog, "TB_Minimum_Damage").Text = "";
+                Helpers.Field<TextBox>(dialog, "TB_Backup_MB").Text = "";
+                Helpers.Field<TextBox>(dialog, "TB_Milliseconds").Text = "0";
+                Helpers.Field<TextBox>(dialog, "TB_Random_Timeout").Text = "soon";
+                Helpers.Field<TextBox>(dialog, "TB_Random_Amount_Send").Text = "";
             });
             Helpers.Save(screen, new SendOptions(screen), "B_Send_Options_Save", dialog =>
             {
@@ -83,6 +88,11 @@ namespace VelroVel.Tests
             Assert.Equal(1, Options.DefaultMinDamage);
             Assert.Equal(10, Options.ShowTopPlayers);
             Assert.Equal(5, Options.AutoSendEverySeconds);
+            // Boxes without a floor keep the stored values.
+            Assert.Equal(stored, new object[] { Options.Megabytes, screen.TMR_Auto_Backup.Interval, Options.RandomTimeout, Options.RandomAmountSend });
+
+            Helpers.Save(screen, new SendOptions(screen), "B_Send_Options_Save", dialog => Helpers.Field<TextBox>(dialog, "TB_Auto_Send_Every_Seconds").Text = "0");
+            Assert.Equal(5000, screen.TMR_Delay_Send.Interval);
         }
 
         [Fact]
