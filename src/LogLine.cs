@@ -14,11 +14,10 @@ namespace VelroVel
         public LogLine(string line)
         {
             // This specifically looks for lines with timestamps, hence the delimiter comparison
-            if (line[0] == '[' && line[25] == ']')
+            if (line.Length > 26 && line[0] == '[' && line[25] == ']')
             {
-                // The 24 characters between the brackets hold the timestamp, so a line must be at
-                // least 26 characters long or the index check throws; lines without this bracket
-                // layout leave Text null.
+                // The 24 characters between the brackets hold the timestamp; shorter lines, and
+                // lines without this bracket layout, leave Text null.
                 string time = line.Substring(1, 24);
 
                 // Save the current time for potential use later

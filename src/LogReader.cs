@@ -189,7 +189,10 @@ namespace VelroVel
         private void ReadLine(LogLine line, long position)
         {
             if (line.Text == null)
+            {
+                Errors++;
                 return;
+            }
             string text = line.Text;
             long time = line.Timestamp;
 

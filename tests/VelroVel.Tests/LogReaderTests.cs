@@ -33,6 +33,7 @@ namespace VelroVel.Tests
             Assert.Equal(PartyType.Group, gnoll.Party);
             Assert.Equal(PartyType.Solo, reader.Fights[2].Party);
             Assert.Equal(1, reader.Errors);
+            Assert.Null(new LogLine("[Mon Dec 14 20:00").Text);
         }
 
         [Fact]
