@@ -60,7 +60,7 @@ namespace VelroVel
 
             //Cast both object x and object y to the required QuickDPS type and compare the totals
 
-            return (int)(((QuickDPS)x).TotalDMG - ((QuickDPS)y).TotalDMG);
+            return ((QuickDPS)x).TotalDMG.CompareTo(((QuickDPS)y).TotalDMG);
         }
 
     }
