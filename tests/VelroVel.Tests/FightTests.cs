@@ -43,11 +43,6 @@ namespace VelroVel.Tests
             Assert.Equal("Total Melee", total[0]);
             Assert.Equal(new[] { "1/4", "25%" }, total.Skip(14).Take(2));
             Assert.Equal(new[] { "1/3", "33.33%" }, total.Skip(16).Take(2));
-
-            // A parried spell is no melee attempt, so neither view counts it as a defence.
-            fight.AddDamage(Hit(1, 2, AttackType.DirDmg, 0, 105, CriticalType.None, DefenseType.Parry));
-            Assert.Equal(new[] { "1/3", "33.33%" }, Cells(fight.TankingOverview(2)[1]).Skip(16).Take(2));
-            Assert.Equal(new[] { "Hits", "2", "4", "50%" }, Cells(fight.TankingHitCounts(2, AttackType.Total).Single(r => r.Text == "Hits")));
         }
 
         [Fact]

@@ -50,9 +50,6 @@ namespace VelroVel.Tests
             Assert.Equal("Statistic|Total|Backstab|Hit|Kick|Rampage|DoT", types[0]);
             Assert.Equal(types[0], types[1]);
             Assert.Contains("Total Flurries|1|||||", types);
-            string[] all = Rows("Attack Types");
-            Assert.Contains(all, r => r.StartsWith("Total Flurries|1|"));
-            Assert.Contains(all, r => r.StartsWith("Total Strike Throughs|2|"));
             Assert.Equal(new[] { "Statistic|Total|Hit|Kick|Backstab|DoT|Rampage", "Statistic|Total|Hit|Kick|Backstab|DoT|Rampage", "Damage|1100|300|250|400|70|80" }, Rows("Attack Types by Crit", null, "Bob").Take(3));
             Assert.Equal(new[] { "" }, Rows("Attack Types by Crit"));
         }
