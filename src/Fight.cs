@@ -455,7 +455,7 @@ namespace VelroVel
                 // Rounded to two decimals. Example: 1234 of 5000 gives 24.68%. When total is 0,
                 // the raw damage is shown as the percentage.
                 if (total > 0)
-                    percentage = (float)System.Math.Round((float)(percentage / total * 100), 2);
+                    percentage = (float)System.Math.Round(percentage / total * 100, 2);
 
                 item = new ListViewItem(dp.Attacker.ToString(), 0);
                 item.SubItems.Add(dp.Damage.ToString());
@@ -1691,9 +1691,9 @@ namespace VelroVel
             {
                 items2.Add(new ListViewItem(iDoTList[i].ToString()));
                 items2[i + 1].SubItems.Add(lTotalDoTList[i].ToString());
-                items2[i + 1].SubItems.Add(((float)((float)lTotalDoTList[i] / lTotalDoTList[0])).ToString("p1"));
-                items2[i + 1].SubItems.Add(((float)(lTotalDoTList[i] / (float)lTotalDmg)).ToString("p1"));
-                items2[i + 1].SubItems.Add(((float)(lTotalDoTList[i] / (float)lDuration)).ToString("n1"));
+                items2[i + 1].SubItems.Add(((float)lTotalDoTList[i] / lTotalDoTList[0]).ToString("p1"));
+                items2[i + 1].SubItems.Add((lTotalDoTList[i] / (float)lTotalDmg).ToString("p1"));
+                items2[i + 1].SubItems.Add((lTotalDoTList[i] / (float)lDuration).ToString("n1"));
                 // DDPS assumes ticks 6 seconds apart: n ticks cover (n-1)*6+1 seconds. Example: 5
                 // ticks give 25 seconds; 1000 damage gives 40. Integer division.
                 items2[i + 1].SubItems.Add((lTotalDoTList[i] / ((iTickCountList[i] - 1) * 6 + 1)).ToString());
@@ -1839,9 +1839,9 @@ namespace VelroVel
             {
                 items2.Add(new ListViewItem(DoTList[i]));
                 items2[i + 1].SubItems.Add(lTotalDoTList[i].ToString());
-                items2[i + 1].SubItems.Add(((float)((float)lTotalDoTList[i] / lTotalDoTList[0])).ToString("p1"));
-                items2[i + 1].SubItems.Add(((float)(lTotalDoTList[i] / (float)lTotalDmg)).ToString("p1"));
-                items2[i + 1].SubItems.Add(((float)(lTotalDoTList[i] / (float)lDuration)).ToString("n1"));
+                items2[i + 1].SubItems.Add(((float)lTotalDoTList[i] / lTotalDoTList[0]).ToString("p1"));
+                items2[i + 1].SubItems.Add((lTotalDoTList[i] / (float)lTotalDmg).ToString("p1"));
+                items2[i + 1].SubItems.Add((lTotalDoTList[i] / (float)lDuration).ToString("n1"));
                 items2[i + 1].SubItems.Add((lTotalDoTList[i] / ((iTickCountList[i] - 1) * 6 + 1)).ToString());
                 items2[i + 1].SubItems.Add(iTickCountList[i].ToString());
                 // Unlike AllDoTDetails, every row here shows the real span from first to last
