@@ -1985,9 +1985,8 @@ namespace VelroVel
 
             for (int i = 0; i < TickTimes.Count; i++)
             {
-                // Times are in whole seconds; DateTime ticks are 100 ns, so × 10,000,000 converts
-                // seconds to ticks.
-                DateTime tcDate = new DateTime(TickTimes[i] * 10000000);
+                // Times are in whole seconds; TicksPerSecond converts them to DateTime ticks.
+                DateTime tcDate = new DateTime(TickTimes[i] * TimeSpan.TicksPerSecond);
 
                 items.Add(new ListViewItem((i + 1).ToString()));
                 items[items.Count - 1].SubItems.Add(TickTotals[i].ToString());

@@ -22,7 +22,7 @@ namespace VelroVel
 
                 // Save the current time for potential use later
                 Timestamp = DateTime.ParseExact(time, "ddd MMM d HH:mm:ss yyyy", CultureInfo.InvariantCulture).Ticks /
-                            10000000;
+                            TimeSpan.TicksPerSecond;
 
                 // Skips the closing bracket and the single space after it, so the event text
                 // starts at index 27.
