@@ -493,13 +493,13 @@ namespace VelroVel
 
             float percentage = 0;
 
-            long test1 = 0;
+            long extremeHit = 0;
 
-            long teststart = 0;
-            long testend = 0;
+            long damageStart = 0;
+            long damageEnd = 0;
 
             long flurrycount = 0;
-            long ststcount = 0;
+            long strikethroughcount = 0;
 
             int attempt = 0;
             bool nonZero = false;
@@ -513,29 +513,29 @@ namespace VelroVel
             {
                 if (AttackerNumber == 0 && dam.Opponent == Opponent)
                 {
-                    if (teststart == 0)
+                    if (damageStart == 0)
                     {
-                        teststart = dam.Time;
-                        testend = dam.Time;
+                        damageStart = dam.Time;
+                        damageEnd = dam.Time;
                     }
-                    else if (dam.Time < teststart)
-                        teststart = dam.Time;
-                    else if (dam.Time > testend)
-                        testend = dam.Time;
+                    else if (dam.Time < damageStart)
+                        damageStart = dam.Time;
+                    else if (dam.Time > damageEnd)
+                        damageEnd = dam.Time;
                 }
                 else
                 {
                     if (dam.Attacker == AttackerNumber)
                     {
-                        if (teststart == 0)
+                        if (damageStart == 0)
                         {
-                            teststart = dam.Time;
-                            testend = dam.Time;
+                            damageStart = dam.Time;
+                            damageEnd = dam.Time;
                         }
-                        else if (dam.Time < teststart)
-                            teststart = dam.Time;
-                        else if (dam.Time > testend)
-                            testend = dam.Time;
+                        else if (dam.Time < damageStart)
+                            damageStart = dam.Time;
+                        else if (dam.Time > damageEnd)
+                            damageEnd = dam.Time;
                     }
                 }
             }
@@ -1117,7 +1117,7 @@ namespace VelroVel
                 if (System.Convert.ToInt64(statsList[1].SubItems[i].Text) > 0)
                 {
                     // Calculate DPS to 1 decimal place (* 10 first).
-                    percentage = (int)(0.5 + 10f * System.Convert.ToInt64(statsList[1].SubItems[i].Text) / (testend - teststart + 1));
+                    percentage = (int)(0.5 + 10f * System.Convert.ToInt64(statsList[1].SubItems[i].Text) / (damageEnd - damageStart + 1));
                     percentage /= 10;
 
                     item.SubItems.Add(percentage.ToString());
@@ -1146,7 +1146,7 @@ namespace VelroVel
             item = new ListViewItem("Flurries per minute", 0);
             // 600 = 60 seconds × 10 for the one-decimal rounding. Example: 3 flurries over 90
             // seconds gives 20, shown as 2.0 per minute.
-            percentage = (int)(0.5 + 600f * flurrycount / (testend - teststart + 1));
+            percentage = (int)(0.5 + 600f * flurrycount / (damageEnd - damageStart + 1));
             percentage /= 10;
 
             item.SubItems.Add(percentage.ToString());   
@@ -1160,26 +1160,26 @@ namespace VelroVel
             {
                 // 0 means no hit yet; the max rows start there because damage is not negative in
                 // these rows.
-                test1 = 0;
+                extremeHit = 0;
                 foreach (Damage dam in DamageList)
                 {
                     if (AttackerNumber == 0 && dam.Opponent == Opponent)
                     {
                         if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Normal)
                         {
-                            if (dam.Hit > test1)
-                                test1 = dam.Hit;
+                            if (dam.Hit > extremeHit)
+                                extremeHit = dam.Hit;
                         }
                     }
                     else
                     {
                         if (dam.Attacker == AttackerNumber)
                             if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Normal)
-                                if (dam.Hit > test1)
-                                    test1 = dam.Hit;
+                                if (dam.Hit > extremeHit)
+                                    extremeHit = dam.Hit;
                     }
                 }
-                item.SubItems.Add(test1.ToString());
+                item.SubItems.Add(extremeHit.ToString());
             }
             statsList.Add(item);
 
@@ -1187,27 +1187,27 @@ namespace VelroVel
             item = new ListViewItem("Max critical hit", 0);
             for (int i = 1; i < statsList[0].SubItems.Count; i++)
             {
-                test1 = 0;
+                extremeHit = 0;
                 foreach (Damage dam in DamageList)
                 {
                     if (AttackerNumber == 0 && dam.Opponent == Opponent)
                     {
                         if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Critical)
                         {
-                            if (dam.Hit > test1)
-                                test1 = dam.Hit;
+                            if (dam.Hit > extremeHit)
+                                extremeHit = dam.Hit;
                         }
                     }
                     else
                     {
                         if (dam.Attacker == AttackerNumber)
                             if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Critical)
-                                if (dam.Hit > test1)
-                                    test1 = dam.Hit;
+                                if (dam.Hit > extremeHit)
+                                    extremeHit = dam.Hit;
                     }
                 }
 
-                item.SubItems.Add(test1.ToString());
+                item.SubItems.Add(extremeHit.ToString());
             }
             statsList.Add(item);
 
@@ -1215,26 +1215,26 @@ namespace VelroVel
             item = new ListViewItem("Max crippling hit", 0);
             for (int i = 1; i < statsList[0].SubItems.Count; i++)
             {
-                test1 = 0;
+                extremeHit = 0;
                 foreach (Damage dam in DamageList)
                 {
                     if (AttackerNumber == 0 && dam.Opponent == Opponent)
                     {
                         if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Crippling)
                         {
-                            if (dam.Hit > test1)
-                                test1 = dam.Hit;
+                            if (dam.Hit > extremeHit)
+                                extremeHit = dam.Hit;
                         }
                     }
                     else
                     {
                         if (dam.Attacker == AttackerNumber)
                             if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Crippling)
-                                if (dam.Hit > test1)
-                                    test1 = dam.Hit;
+                                if (dam.Hit > extremeHit)
+                                    extremeHit = dam.Hit;
                     }
                 }
-                item.SubItems.Add(test1.ToString());
+                item.SubItems.Add(extremeHit.ToString());
             }
             statsList.Add(item);
 
@@ -1244,26 +1244,26 @@ namespace VelroVel
             {
                 // For the min rows, 0 means "not set". Zero-damage events are skipped so they
                 // never become the minimum, and a column with no hits stays 0.
-                test1 = 0;
+                extremeHit = 0;
                 foreach (Damage dam in DamageList)
                 {
                     if (AttackerNumber == 0 && dam.Opponent == Opponent)
                     {
                         if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Normal && dam.Hit > 0)
                         {
-                            if (dam.Hit < test1 || test1 == 0)
-                                test1 = dam.Hit;
+                            if (dam.Hit < extremeHit || extremeHit == 0)
+                                extremeHit = dam.Hit;
                         }
                     }
                     else
                     {
                         if (dam.Attacker == AttackerNumber)
                             if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Normal && dam.Hit > 0)
-                                if (dam.Hit < test1 || test1 == 0)
-                                    test1 = dam.Hit;
+                                if (dam.Hit < extremeHit || extremeHit == 0)
+                                    extremeHit = dam.Hit;
                     }
                 }
-                item.SubItems.Add(test1.ToString());
+                item.SubItems.Add(extremeHit.ToString());
             }
             statsList.Add(item);
 
@@ -1271,27 +1271,27 @@ namespace VelroVel
             item = new ListViewItem("Min critical hit", 0);
             for (int i = 1; i < statsList[0].SubItems.Count; i++)
             {
-                test1 = 0;
+                extremeHit = 0;
                 foreach (Damage dam in DamageList)
                 {
                     if (AttackerNumber == 0 && dam.Opponent == Opponent)
                     {
                         if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Critical && dam.Hit > 0)
                         {
-                            if (dam.Hit < test1 || test1 == 0)
-                                test1 = dam.Hit;
+                            if (dam.Hit < extremeHit || extremeHit == 0)
+                                extremeHit = dam.Hit;
                         }
                     }
                     else
                     {
                         if (dam.Attacker == AttackerNumber)
                             if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Critical && dam.Hit > 0)
-                                if (dam.Hit < test1 || test1 == 0)
-                                    test1 = dam.Hit;
+                                if (dam.Hit < extremeHit || extremeHit == 0)
+                                    extremeHit = dam.Hit;
                     }
                 }
 
-                item.SubItems.Add(test1.ToString());
+                item.SubItems.Add(extremeHit.ToString());
             }
             statsList.Add(item);
 
@@ -1299,26 +1299,26 @@ namespace VelroVel
             item = new ListViewItem("Min crippling hit", 0);
             for (int i = 1; i < statsList[0].SubItems.Count; i++)
             {
-                test1 = 0;
+                extremeHit = 0;
                 foreach (Damage dam in DamageList)
                 {
                     if (AttackerNumber == 0 && dam.Opponent == Opponent)
                     {
                         if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Crippling && dam.Hit > 0)
                         {
-                            if (dam.Hit < test1 || test1 == 0)
-                                test1 = dam.Hit;
+                            if (dam.Hit < extremeHit || extremeHit == 0)
+                                extremeHit = dam.Hit;
                         }
                     }
                     else
                     {
                         if (dam.Attacker == AttackerNumber)
                             if (((dam.Type.ToString() == statsList[0].SubItems[i].Text) || (statsList[0].SubItems[i].Text == "Total")) && dam.Crit == CriticalType.Crippling && dam.Hit > 0)
-                                if (dam.Hit < test1 || test1 == 0)
-                                    test1 = dam.Hit;
+                                if (dam.Hit < extremeHit || extremeHit == 0)
+                                    extremeHit = dam.Hit;
                     }
                 }
-                item.SubItems.Add(test1.ToString());
+                item.SubItems.Add(extremeHit.ToString());
             }
             statsList.Add(item);
 
@@ -1326,11 +1326,11 @@ namespace VelroVel
             foreach (StrikeThrough st in StrikeThroughList)
             {
                 if (AttackerNumber == st.Attacker || (AttackerNumber == 0 && st.Opponent == Opponent))
-                    ststcount++;
+                    strikethroughcount++;
             }
 
             item = new ListViewItem("Total Strike Throughs", 0);
-            item.SubItems.Add(ststcount.ToString());
+            item.SubItems.Add(strikethroughcount.ToString());
             for (int i = 2; i < statsList[0].SubItems.Count; i++)
                 item.SubItems.Add("");
             statsList.Add(item);
@@ -1472,22 +1472,22 @@ namespace VelroVel
             List<int> statCripplingCount = new List<int>();
             statCripplingCount.Add(0);
 
-            long testStart = 0;
-            long testEnd = 0;
+            long damageStart = 0;
+            long damageEnd = 0;
 
             foreach (Damage d in DamageList)
             {
                 if (d.Attacker == AttackerNumber && d.Opponent == Opponent)
                 {
-                    if (testStart == 0)
+                    if (damageStart == 0)
                     {
-                        testStart = d.Time;
-                        testEnd = d.Time;
+                        damageStart = d.Time;
+                        damageEnd = d.Time;
                     }
-                    else if (d.Time < testStart)
-                        testStart = d.Time;
-                    else if (d.Time > testEnd)
-                        testEnd = d.Time;
+                    else if (d.Time < damageStart)
+                        damageStart = d.Time;
+                    else if (d.Time > damageEnd)
+                        damageEnd = d.Time;
 
                     if (!statAttackType.Contains(d.Type))
                     {
