@@ -1,6 +1,3 @@
-using System.Windows.Forms.DataVisualization.Charting;
-
-
 namespace VelroVel
 {
     /// <summary>

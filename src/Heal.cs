@@ -1,5 +1,3 @@
-using System.Windows.Forms.DataVisualization.Charting;
-
 namespace VelroVel
 {
     public class Heal
